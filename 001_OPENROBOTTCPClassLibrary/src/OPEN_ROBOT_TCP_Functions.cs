@@ -23,6 +23,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
             //Initialize parameters
             isSrv1CamConnected = false;
             socketOpen = false;
+            OPEN_ROBOT_Params = new OPEN_ROBOT_Parameters(this);
         }
 
         //This function connects to a particular IP address using a specified port number
@@ -73,7 +74,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
         }
 
         //This function sends a string of socket data via the current socket connection object
-        public void SendSocketData(string socketData, bool useTerminatingChar, char terminatingChar)
+        public string SendSocketData(string socketData, bool useTerminatingChar, char terminatingChar)
         {
             //Attempt to clear the socket buffer
             if (m_socClient.Available > 0)
@@ -97,6 +98,9 @@ namespace OPEN_ROBOT_TCP_Class_Library
             {
                 throw (err);
             }
+
+            //Report a successful send
+            return "OK";
         }
 
         //This function clears the socket buffer
@@ -899,6 +903,12 @@ namespace OPEN_ROBOT_TCP_Class_Library
 
             //Return the result of the method
             return convertedString;
+        }
+
+        //This function drops the first (numChars) characters of a reply and splits the rest at commas
+        private string[] ExtractCommaDelimitedData(int numChars, string strData)
+        {
+            return strData.Substring(numChars).Split(',');
         }
       
         //This function reads analog to digital sensor values from the robot
