@@ -151,6 +151,30 @@ public class JobTests
     }
 
     [Fact]
+    public void SendMotionCommand_SendsTheCheckedModeWithLeftAndRight()
+    {
+        using (FormDriver gui = new FormDriver())
+        {
+            gui.Open().Set("nmbLeftMotor", 120);
+            gui.Set("nmbRightMotor", -80);
+            gui.Check("rdoPosition");
+            Assert.Equal("Move Command Recieved", gui.Click("bSendMotionCommand"));
+            gui.Click("bGetEncoders");
+            Assert.Equal(new[] { "Left Encoder = 120", "Right Encoder = -80" }, gui.Messages.Take(2));
+            Assert.Equal("Move Complete", gui.Click("bIsMoveComplete"));
+            foreach (string mode in new[] { "rdoClosedLoopVelocity", "rdoOpenLoopVelocity" })
+            {
+                gui.Click("bStop");
+                gui.Check(mode);
+                Assert.Equal("Move Command Recieved", gui.Click("bSendMotionCommand"));
+                gui.Click("bGetWheelVelocities");
+                Assert.Equal(new[] { "Left Wheel Velocity = 120", "Right Wheel Velocity = -80" }, gui.Messages.Take(2));
+                Assert.Equal("Move Not Complete", gui.Click("bIsMoveComplete"));
+            }
+        }
+    }
+
+    [Fact]
     public void Rfid_WritesAndReadsAsciiAndSearchesForTags()
     {
         using (FormDriver gui = new FormDriver())

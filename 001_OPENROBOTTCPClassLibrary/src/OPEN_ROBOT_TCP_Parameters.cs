@@ -156,6 +156,36 @@ namespace OPEN_ROBOT_TCP_Class_Library
             return "OK";
         }
 
+        //This function moves the robot to a position relative to its current location and returns "OK" or the error message
+        public string Move_To_Position(int leftWheel, int rightWheel, int timeOut, int numRetries)
+        {
+            //Attempt to move the robot
+            try
+            {
+                MoveToPosition(leftWheel, rightWheel, timeOut, numRetries);
+            }
+            catch (Exception err)
+            {
+                return err.Message;
+            }
+            return "OK";
+        }
+
+        //This function sets the closed loop velocity of both wheels and returns "OK" or the error message
+        public string Set_Closed_Loop_Velocity(int leftWheelVelocity, int rightWheelVelocity, int timeOut, int numRetries)
+        {
+            //Attempt to set the closed loop velocities
+            try
+            {
+                SetClosedLoopVelocity(leftWheelVelocity, rightWheelVelocity, timeOut, numRetries);
+            }
+            catch (Exception err)
+            {
+                return err.Message;
+            }
+            return "OK";
+        }
+
         //This function reads whether the commanded move is complete and returns "OK" or the error message
         public string Refresh_Move_Complete(int timeOut, int numRetries)
         {

@@ -1868,10 +1868,17 @@ namespace OPEN_ROBOT_TCP_GUI
             int leftSpeed = Convert.ToInt16(nmbLeftMotor.Value);
             int rightSpeed = Convert.ToInt16(nmbRightMotor.Value);
 
-            OPEN_ROBOT_Lib.SendSocketData("~", false, '\r');
-            OPEN_ROBOT_Lib.SendSocketData("MP100,-100", true, '\r');
+            if (rdoPosition.Checked == true)
+                strRespond = OPEN_ROBOT_Lib.Move_To_Position(leftSpeed, rightSpeed, commandTimeOut, numRetries);
+            else if (rdoClosedLoopVelocity.Checked == true)
+                strRespond = OPEN_ROBOT_Lib.Set_Closed_Loop_Velocity(leftSpeed, rightSpeed, commandTimeOut, numRetries);
+            else if (rdoOpenLoopVelocity.Checked == true)
+                strRespond = OPEN_ROBOT_Lib.Set_Open_Loop_Velocity(leftSpeed, rightSpeed, commandTimeOut, numRetries);
 
-            OPEN_ROBOT_Lib.GetSocketDataBytes(500, '\r');
+            if (strRespond != "OK")
+                Add_Message(strRespond);
+            else
+                Add_Message("Move Command Recieved");
         }
 
         private void bStop_Click(object sender, EventArgs e)
