@@ -214,6 +214,24 @@ public class JobTests
     }
 
     [Fact]
+    public void ReflexTriggered_ReportsAReflexUntilItIsReset()
+    {
+        using (FormDriver gui = new FormDriver())
+        {
+            gui.Open().Check("rdoADreflex");
+            gui.Set("nmbReflexLevel", 30);
+            gui.Click("bSetReflexLevel");
+            Assert.Equal("Reflex Not Triggered", gui.Click("bReflexTriggered"));
+            //FRIR (A2D value 3) reads 40, past the level 30
+            gui.Get<TextBox>("txtSensorReflexes").Text = "00001000";
+            gui.Click("bSetSensorReflex");
+            Assert.Equal("Reflex Triggered", gui.Click("bReflexTriggered"));
+            gui.Click("bResetReflex");
+            Assert.Equal("Reflex Not Triggered", gui.Click("bReflexTriggered"));
+        }
+    }
+
+    [Fact]
     public void SensorReadings_EncodersVelocitiesAdAndWander()
     {
         using (FormDriver gui = new FormDriver())

@@ -1199,7 +1199,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
             try
             {
                 //Send a status request
-                String reflexResult = SendOpenRobotData("D", true, true, 'd', timeOut, numRetries);
+                String reflexResult = SendOpenRobotData("B", true, true, 'b', timeOut, numRetries);
 
                 //Compare response with 'reflex complete' command
                 if (reflexResult == "bb")
