@@ -192,6 +192,26 @@ public class JobTests
     }
 
     [Fact]
+    public void Rfid_HexAndIntegerWritesReadBackAsWritten()
+    {
+        using (FormDriver gui = new FormDriver())
+        {
+            gui.Open().Check("rdoHexMode");
+            gui.Get<TextBox>("txtRFIDhex").Text = "DEADBEEF";
+            Assert.Equal("RFID Data Written", gui.Click("bWriteRFID"));
+            Assert.Equal("RFID HEX = DEADBEEF", gui.Click("bReadRFID"));
+            gui.Check("rdoIntegerMode");
+            gui.Set("nmbRFIDnumber", 1234);
+            gui.Click("bWriteRFID");
+            Assert.Equal("RFID INTEGER = 1234", gui.Click("bReadRFID"));
+            //Bytes 00 00 0D 05 hold a '\r'
+            gui.Set("nmbRFIDnumber", 3333);
+            gui.Click("bWriteRFID");
+            Assert.Equal("RFID INTEGER = 3333", gui.Click("bReadRFID"));
+        }
+    }
+
+    [Fact]
     public void SensorReflexes_SetAndGetLevelsSetReflexesAndReset()
     {
         using (FormDriver gui = new FormDriver())

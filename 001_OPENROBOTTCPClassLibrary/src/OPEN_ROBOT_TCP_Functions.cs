@@ -91,7 +91,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
                 }
 
                 //Send the string data via the socket connection
-                byte[] sendData = System.Text.Encoding.ASCII.GetBytes(socketData);
+                byte[] sendData = System.Text.Encoding.GetEncoding(28591).GetBytes(socketData);
                 m_socClient.Send(sendData);
             }
             catch (SocketException err)
