@@ -93,7 +93,7 @@ namespace OPEN_ROBOT_Stand_In
                         else
                         {
                             string line = ReadLine(stream, cameraBoard ? stream.ReadByte() : b);
-                            reply = line.StartsWith(":") ? HexRecord(line) : Latin1.GetBytes(Robot(line));
+                            reply = line.StartsWith(":") ? HexRecord(line) : Latin1.GetBytes(Answer(line));
                         }
                         stream.Write(reply, 0, reply.Length);
                     }
@@ -126,7 +126,19 @@ namespace OPEN_ROBOT_Stand_In
             return line.ToString();
         }
 
-        //Answers a robot command with its reply and '\r', or with nothing for an empty or unknown line
+        //Answers a robot command with its reply and '\r', or with nothing for an empty, unknown or malformed line
+        string Answer(string line)
+        {
+            try
+            {
+                return Robot(line);
+            }
+            catch (Exception err) when (err is FormatException || err is IndexOutOfRangeException)
+            {
+                return "";
+            }
+        }
+
         string Robot(string line)
         {
             if (line.Length == 0)

@@ -93,5 +93,9 @@ sealed class FormDriver : IDisposable
     {
         Form.Dispose();
         Robot.Stop();
+        if (Directory.Exists(ImageDirectory))
+        {
+            Directory.Delete(ImageDirectory, true);
+        }
     }
 }

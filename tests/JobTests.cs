@@ -103,6 +103,8 @@ public class JobTests
             Assert.Equal(new[] { "Line#3 uploaded.", "Line#2 uploaded.", "Line#1 uploaded." }, gui.Messages.Skip(1).Take(3));
             Assert.StartsWith("Read Error! Hex file upload failed!", Upload(gui, bad));
         }
+        File.Delete(good);
+        File.Delete(bad);
     }
 
     //What Upload does once the file dialog has given the file: the upload thread, then its progress timer
@@ -137,6 +139,8 @@ public class JobTests
             Assert.True(gui.PumpUntil(() => File.Exists(log) && File.ReadAllLines(log).Length == 2));
             Assert.Equal(new[] { "/open_robot.htm", "/mailto:support@robot-support.example" }, File.ReadAllLines(log).Select(l => l.Substring(l.LastIndexOf('/'))));
         }
+        Directory.Delete(system, true);
+        File.Delete(log);
     }
 
     [Fact]
