@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -98,10 +99,15 @@ public class JobTests
         File.WriteAllLines(bad, new[] { ":0400000000EF00F01D", ":020008000CEF04", ":00000001FF" });
         using (FormDriver gui = new FormDriver())
         {
+            //The running program's window has a handle, and only its thread may change the command window
+            IntPtr window = gui.Form.Handle;
+            List<Thread> writers = new List<Thread>();
+            gui.Get<TextBox>("txtData").TextChanged += (sender, e) => writers.Add(Thread.CurrentThread);
             gui.Open();
             Assert.Equal("Hex file upload is complete.", Upload(gui, good));
             Assert.Equal(new[] { "Line#3 uploaded.", "Line#2 uploaded.", "Line#1 uploaded." }, gui.Messages.Skip(1).Take(3));
             Assert.StartsWith("Read Error! Hex file upload failed!", Upload(gui, bad));
+            Assert.All(writers, writer => Assert.Same(Thread.CurrentThread, writer));
         }
         File.Delete(good);
         File.Delete(bad);

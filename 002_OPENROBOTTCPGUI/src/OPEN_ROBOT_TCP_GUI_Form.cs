@@ -2285,6 +2285,12 @@ namespace OPEN_ROBOT_TCP_GUI
 
         private void Add_Message(string strMsg)
         {
+            // The hex upload thread calls this too: only the form's thread may change the boxes
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<string>(Add_Message), strMsg);
+                return;
+            }
             // New messages go on top. Both boxes are rebuilt from txtData's old text, so
             // txtVisionData always mirrors txtData. Anything written only to txtVisionData is lost
             // at the next message.
