@@ -143,7 +143,8 @@ public class JobTests
             gui.Menu("mnuHelp_OnlineSupport");
             gui.Menu("mnuEmailSupport");
             Assert.True(gui.PumpUntil(() => File.Exists(log) && File.ReadAllLines(log).Length == 2));
-            Assert.Equal(new[] { "/open_robot.htm", "/mailto:support@robot-support.example" }, File.ReadAllLines(log).Select(l => l.Substring(l.LastIndexOf('/'))));
+            //The two openers run side by side and log in either order
+            Assert.Equal(new[] { "/mailto:support@robot-support.example", "/open_robot.htm" }, File.ReadAllLines(log).Select(l => l.Substring(l.LastIndexOf('/'))).OrderBy(l => l));
         }
         Directory.Delete(system, true);
         File.Delete(log);
