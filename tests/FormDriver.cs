@@ -32,11 +32,11 @@ sealed class FormDriver : IDisposable
         typeof(OPEN_ROBOT_TCP_GUI_Form).GetField(name, Private).SetValue(Form, value);
     }
 
-    //Types the stand-in's address and chooses Socket > Open
-    public FormDriver Open()
+    //Types the stand-in's address, or another robot's port on this machine, and chooses Socket > Open
+    public FormDriver Open(int robotPort = 0)
     {
         Get<TextBox>("txtIP").Text = "127.0.0.1";
-        Get<TextBox>("txtPort").Text = port.ToString();
+        Get<TextBox>("txtPort").Text = (robotPort == 0 ? port : robotPort).ToString();
         Menu("menuSocketOpen");
         return this;
     }

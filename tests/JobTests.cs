@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using OPEN_ROBOT_TCP_Class_Library;
 using Xunit;
@@ -219,6 +223,15 @@ public class JobTests
             gui.Set("nmbRFIDnumber", 3333);
             gui.Click("bWriteRFID");
             Assert.Equal("RFID INTEGER = 3333", gui.Click("bReadRFID"));
+            //A tag read back as four raw bytes gives two hex digits a byte
+            gui.Menu("menuSocketClose");
+            gui.Open(OtherRobot("t\u0001\u0002\u0003\u0004"));
+            Assert.Equal("RFID INTEGER = 16909060", gui.Click("bReadRFID"));
+            gui.Check("rdoHexMode");
+            Assert.Equal("RFID HEX = 01020304", gui.Click("bReadRFID"));
+            //A read that fails shows the error, not tag data
+            gui.Menu("menuSocketClose");
+            Assert.DoesNotContain("RFID", gui.Click("bReadRFID"));
         }
     }
 
@@ -277,6 +290,10 @@ public class JobTests
             Assert.Equal("Batteries are low and require charging or replacement!", gui.Click("bGetADReadings"));
             Assert.Equal("Wander Mode", gui.Click("bWander"));
         }
+        //A robot that sends fewer than eight values is asked again only as often as the retries allow
+        OPEN_ROBOT_TCP_Functions library = new OPEN_ROBOT_TCP_Functions();
+        library.OpenSocketConnection("127.0.0.1", OtherRobot("a180,20,35"));
+        Assert.True(Task.Run(() => library.Refresh_AD_Readings(1000, 2)).Wait(5000));
     }
 
     [Fact]
@@ -420,6 +437,11 @@ public class JobTests
             }
             Assert.StartsWith("Image Time = ", gui.Get<Label>("lblImageTime").Text);
         }
+        //A camera board that closes the connection ends the image read
+        OPEN_ROBOT_TCP_Functions library = new OPEN_ROBOT_TCP_Functions();
+        library.OpenSocketConnection("127.0.0.1", OtherRobot(null));
+        Task<byte[]> read = Task.Run(() => library.GetJpegImage(1000));
+        Assert.Equal("Error reading data!", Assert.Throws<AggregateException>(() => read.Wait(5000)).InnerException.Message);
     }
 
     [Fact]
@@ -460,5 +482,33 @@ public class JobTests
             Assert.InRange(int.Parse(File.ReadAllLines(file("red"))[0].Split(',')[0]), 125, 145);
             Assert.InRange(int.Parse(File.ReadAllLines(file("blue"))[0].Split(',')[0]), 225, 245);
         }
+    }
+
+    //A robot on a free loopback port that answers each command line with reply; with no reply it closes its side at once
+    static int OtherRobot(string reply)
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        new Thread(() =>
+        {
+            using (TcpClient client = listener.AcceptTcpClient())
+            {
+                listener.Stop();
+                NetworkStream stream = client.GetStream();
+                if (reply == null)
+                {
+                    client.Client.Shutdown(SocketShutdown.Send);
+                }
+                for (int b, length = 0; (b = stream.ReadByte()) >= 0; length = b == '\r' ? 0 : length + 1)
+                {
+                    if (b == '\r' && length > 0 && reply != null)
+                    {
+                        byte[] line = Encoding.ASCII.GetBytes(reply + "\r");
+                        stream.Write(line, 0, line.Length);
+                    }
+                }
+            }
+        }) { IsBackground = true }.Start();
+        return ((IPEndPoint)listener.LocalEndpoint).Port;
     }
 }

@@ -52,8 +52,10 @@ namespace OPEN_ROBOT_TCP_Class_Library
                     SendSocketData("", true, '\r');
                 }
             }
-            catch (SocketException err)
+            catch (Exception err)
             {
+                //Release the socket that did not connect
+                m_socClient.Close();
                 throw(err);
             }
         }
@@ -345,6 +347,11 @@ namespace OPEN_ROBOT_TCP_Class_Library
                             //Return the buffer once all bytes are read
                             return (retStream.ToArray());
                         }
+                    }
+                    else
+                    {
+                        //The remote side closed the connection, so no more bytes will come
+                        return (errorData);
                     }
                     
                     //Yield to other threads
@@ -878,13 +885,13 @@ namespace OPEN_ROBOT_TCP_Class_Library
             //Error-check data size based upon how many bits are available
             if (lData > 4294967295)
             {
-                return "NUMBER_TOO_LARGE";
+                throw (new Exception("NUMBER_TOO_LARGE"));
             }
 
             // Error-check data size based upon how many bits are available
             if (lData < 0)
             {
-                return "NUMBER_MUST_BE_POSITIVE";
+                throw (new Exception("NUMBER_MUST_BE_POSITIVE"));
             }
 
             //Attempt to convert the integer number to ASCII string data
@@ -931,6 +938,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
                     {
                         if (numRetries > 0)
                         {
+                            numRetries--;
                             continue;
                         }
                         else
@@ -1278,7 +1286,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
             }
             catch(Exception err)
             {
-                return err.Message;
+                throw (err);
             }
 
             //Return raw string of RFID data
@@ -1350,7 +1358,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
                     foreach (char chr in result.ToCharArray())
                     {
                         int numchr = Convert.ToByte(chr);
-                        retstr += numchr.ToString("X");
+                        retstr += numchr.ToString("X2");
                     }
                 }
             }
@@ -1392,7 +1400,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
                     foreach (char chr in result.ToCharArray())
                     {
                         int numchr = Convert.ToByte(chr);
-                        strData += numchr.ToString("X");
+                        strData += numchr.ToString("X2");
                     }
 
                     //Convert string data to integer
