@@ -2431,7 +2431,14 @@ namespace OPEN_ROBOT_TCP_GUI
         private void menuSocketOpen_Click(object sender, EventArgs e)
         {
             string strReply = "";
-            strReply = OPEN_ROBOT_Lib.Open_Socket_Connection(txtIP.Text, Convert.ToInt32(txtPort.Text));
+            try
+            {
+                strReply = OPEN_ROBOT_Lib.Open_Socket_Connection(txtIP.Text, Convert.ToInt32(txtPort.Text));
+            }
+            catch (Exception err)
+            {
+                strReply = err.Message;
+            }
             if (strReply != "OK")
                 MessageBox.Show(strReply);
             else
@@ -2485,13 +2492,15 @@ namespace OPEN_ROBOT_TCP_GUI
                     // The number is taken before the file is written, so a failed write still uses
                     // it up.
                     imageNumber++;
-                    FileStream fileStream = new FileStream(pathName, System.IO.FileMode.Create);
-                    BinaryWriter binaryWriter = new BinaryWriter(fileStream);
-                    for (int i = 0; i < imageBytes.Length; i++)
+                    using (FileStream fileStream = new FileStream(pathName, System.IO.FileMode.Create))
                     {
-                        binaryWriter.Write(imageBytes[i]);
+                        BinaryWriter binaryWriter = new BinaryWriter(fileStream);
+                        for (int i = 0; i < imageBytes.Length; i++)
+                        {
+                            binaryWriter.Write(imageBytes[i]);
+                        }
+                        binaryWriter.Close();
                     }
-                    binaryWriter.Close();
                     // store image in picture box right away
                     srv1PictureBox.ImageLocation = pathName;
                 }
@@ -2561,13 +2570,15 @@ namespace OPEN_ROBOT_TCP_GUI
                 // imageNumber is shared with Get JPEG and starts at 0 on every run. File names
                 // therefore restart, and FileMode.Create overwrites images from earlier runs.
                 imageNumber++;
-                FileStream fileStream = new FileStream(pathName, System.IO.FileMode.Create);
-                BinaryWriter binaryWriter = new BinaryWriter(fileStream);
-                for (int i = 0; i < imageBytes.Length; i++)
+                using (FileStream fileStream = new FileStream(pathName, System.IO.FileMode.Create))
                 {
-                    binaryWriter.Write(imageBytes[i]);
+                    BinaryWriter binaryWriter = new BinaryWriter(fileStream);
+                    for (int i = 0; i < imageBytes.Length; i++)
+                    {
+                        binaryWriter.Write(imageBytes[i]);
+                    }
+                    binaryWriter.Close();
                 }
-                binaryWriter.Close();
                 // store image in picture box right away
                 srv1PictureBox.ImageLocation = pathName;
             }
@@ -2934,7 +2945,7 @@ namespace OPEN_ROBOT_TCP_GUI
             // make sure thye hex file still exists
             if (!File.Exists(picHexFileName))
             {
-                Add_Message("File Does Not Exist!");
+                hexUploadError = "File Does Not Exist!";
                 return;
             }
 
