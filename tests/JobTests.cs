@@ -294,6 +294,7 @@ public class JobTests
         OPEN_ROBOT_TCP_Functions library = new OPEN_ROBOT_TCP_Functions();
         library.OpenSocketConnection("127.0.0.1", OtherRobot("a180,20,35"));
         Assert.True(Task.Run(() => library.Refresh_AD_Readings(1000, 2)).Wait(5000));
+        library.CloseSocketConnection();
     }
 
     [Fact]
@@ -442,6 +443,7 @@ public class JobTests
         library.OpenSocketConnection("127.0.0.1", OtherRobot(null));
         Task<byte[]> read = Task.Run(() => library.GetJpegImage(1000));
         Assert.Equal("Error reading data!", Assert.Throws<AggregateException>(() => read.Wait(5000)).InnerException.Message);
+        library.CloseSocketConnection();
     }
 
     [Fact]
