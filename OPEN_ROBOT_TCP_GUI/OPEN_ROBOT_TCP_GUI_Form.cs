@@ -1829,7 +1829,7 @@ namespace OPEN_ROBOT_TCP_GUI
         /// </summary>
         public void Exit_Application()
         {
-            // In the shown code, this is reached only from the File > Exit menu item.
+            // This is reached only from the File > Exit menu item.
             OPEN_ROBOT_Lib.Close_Socket_Connection();
             Application.Exit();
         }
