@@ -275,7 +275,6 @@ namespace OPEN_ROBOT_TCP_Class_Library
                         Array.Copy(returnData, tempBuffer, Math.Min(returnData.Length, tempBuffer.Length));
 
                         //Resize the actual return data buffer
-                        returnData = new byte[tempBuffer.Length];
                         returnData = tempBuffer;
                         returnData[numBytesRead] = recBytes[0];
 
@@ -883,7 +882,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
             string convertedString = string.Empty;
 
             //Error-check data size based upon how many bits are available
-            if (lData > 4294967295)
+            if (lData > uint.MaxValue)
             {
                 throw (new Exception("NUMBER_TOO_LARGE"));
             }
@@ -955,7 +954,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
                 //Clean-up the non-numerical elements
                 for (int i = 0; i < 8; i++)
                 {
-                    char[] strElement = (char [])(a2d_results_array[i].ToCharArray());
+                    char[] strElement = a2d_results_array[i].ToCharArray();
                     bool bNumberPresent = false;
                     for (int j = 0; j < strElement.Length; j++)
                     {
