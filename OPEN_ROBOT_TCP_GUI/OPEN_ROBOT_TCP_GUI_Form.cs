@@ -2125,7 +2125,7 @@ namespace OPEN_ROBOT_TCP_GUI
                 Add_Message("FCIR = " + OPEN_ROBOT_Lib.OPEN_ROBOT_Params.FCIR.ToString());
                 // Battery volts = level*37/688.5. Level 130, the low-battery threshold below,
                 // shows as 6.99 V.
-                Add_Message("Battery = " + string.Format("{0:#.00}", (Convert.ToInt16(OPEN_ROBOT_Lib.OPEN_ROBOT_Params.BatteryLevel) * 37) / 688.5) + " Volts");
+                Add_Message("Battery = " + string.Format("{0:#.00}", (OPEN_ROBOT_Lib.OPEN_ROBOT_Params.BatteryLevel * 37) / 688.5) + " Volts");
                 Add_Message(OPEN_ROBOT_Lib.OPEN_ROBOT_Params.BatteryLevel.ToString() + "," +
                     OPEN_ROBOT_Lib.OPEN_ROBOT_Params.FCIR.ToString() + "," +
                     OPEN_ROBOT_Lib.OPEN_ROBOT_Params.FLIR.ToString() + "," +
@@ -2311,7 +2311,7 @@ namespace OPEN_ROBOT_TCP_GUI
             }
             catch (Exception msg)
             {
-                MessageBox.Show(msg.Message.ToString());
+                MessageBox.Show(msg.Message);
             }
         }
 
@@ -2323,7 +2323,7 @@ namespace OPEN_ROBOT_TCP_GUI
             }  
             catch (Exception msg)
             {
-              MessageBox.Show(msg.Message.ToString());  
+              MessageBox.Show(msg.Message);  
             }
         }
 
@@ -2335,7 +2335,7 @@ namespace OPEN_ROBOT_TCP_GUI
             }
             catch (Exception msg)
             {
-                MessageBox.Show(msg.Message.ToString());
+                MessageBox.Show(msg.Message);
             } 
         }
 
@@ -2615,10 +2615,9 @@ namespace OPEN_ROBOT_TCP_GUI
         private void setJpegQuality_Click(object sender, EventArgs e)
         {
             string strReply;
-            int timeOut = commandTimeOut;
 
             // Quality comes from the 1..8 control and is sent with the command timeout.
-            strReply = OPEN_ROBOT_Lib.Set_JPEG_Quality(Convert.ToInt16(numJpegQuality.Value), timeOut);
+            strReply = OPEN_ROBOT_Lib.Set_JPEG_Quality(Convert.ToInt16(numJpegQuality.Value), commandTimeOut);
 
             if (strReply != "OK")
                 Add_Message(strReply);
@@ -2701,7 +2700,7 @@ namespace OPEN_ROBOT_TCP_GUI
                 // leaves no trailing comma.
                 for (int i = 0; i < imageBytes.Length; i++)
                 {
-                    streamWriter.Write(Convert.ToInt16(imageBytes[i]).ToString());
+                    streamWriter.Write(imageBytes[i].ToString());
                     if (i < imageBytes.Length - 1) // last comma not written
                         streamWriter.Write(',');
                 }
@@ -2717,7 +2716,7 @@ namespace OPEN_ROBOT_TCP_GUI
                 // gets no comma.
                 for (int i = 1; i < imageBytes.Length; i += 2) // start with 1, then skip every 2 (Ys only)
                 {
-                    streamWriter.Write(Convert.ToInt16(imageBytes[i]).ToString());
+                    streamWriter.Write(imageBytes[i].ToString());
                     if (++j >= resX) // resX arranged in horizontal rows
                     {
                         j = 0;
@@ -3131,9 +3130,7 @@ namespace OPEN_ROBOT_TCP_GUI
              else
             {
                 // Both offsets come from the one refresh call above.
-                Int32 leftPWMoffset = OPEN_ROBOT_Lib.OPEN_ROBOT_Params.leftPwmOffset;
-                Int32 rightPWMoffset = OPEN_ROBOT_Lib.OPEN_ROBOT_Params.rightPwmOffset;
-                Add_Message("PWM Motor Offsets = " + leftPWMoffset.ToString() + "," + rightPWMoffset.ToString());
+                Add_Message("PWM Motor Offsets = " + OPEN_ROBOT_Lib.OPEN_ROBOT_Params.leftPwmOffset.ToString() + "," + OPEN_ROBOT_Lib.OPEN_ROBOT_Params.rightPwmOffset.ToString());
             }
 
         }
