@@ -878,7 +878,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
         private string ConvertLongToAsciiString(long lData)
         {
             //Declaration of local variables
-            string slen = string.Empty;
+            string strHex = string.Empty;
             string convertedString = string.Empty;
 
             //Error-check data size based upon how many bits are available
@@ -897,10 +897,10 @@ namespace OPEN_ROBOT_TCP_Class_Library
             try
             {
                 //Format the number as an 8-digit Hex string
-                slen = lData.ToString("X8");
+                strHex = lData.ToString("X8");
 
                 //Convert the Hex string to ASCII
-                convertedString = ConvertHexStringToASCIIString(slen);
+                convertedString = ConvertHexStringToASCIIString(strHex);
             }
             catch (Exception err)
             {
@@ -1419,7 +1419,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
         public bool IsRfidTagFound(int timeOut, int numRetries)
         {
             //Declaration of the return variable
-            bool obRetVal;
+            bool bRetVal;
 
             //Attempt to determine if an RFID tag is found
             try
@@ -1430,11 +1430,11 @@ namespace OPEN_ROBOT_TCP_Class_Library
                 //Return for the tag search complete
                 if (rfidTagResponse == "za")
                 {
-                    obRetVal = true;
+                    bRetVal = true;
                 }
                 else
                 {
-                    obRetVal = false;
+                    bRetVal = false;
                 }
             }
             catch (Exception err)
@@ -1443,7 +1443,7 @@ namespace OPEN_ROBOT_TCP_Class_Library
             }
 
             //Return true if an RFID tag is found
-            return obRetVal;
+            return bRetVal;
         }
 
         //This function gets the current commanded wheel velocities
